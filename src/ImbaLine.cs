@@ -29,7 +29,7 @@ public class ImbaLine : MonoBehaviour {
 
 	IEnumerator ChangeColor(float seconds)
 	{
-		sprite.color = Color.white;
+		sprite.color = Color.yellow;
 		yield return new WaitForSeconds(seconds);
 		sprite.color = Color.white;
 	}

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level 6 spawner with four phases, F1 to F4. Phases F3 and F4 share one entry flag.
+/// Level 6 spawner with four phases, F1 to F4. Entry flags are reused, so F4 gets its own
+/// entry through checks[0].
 /// </summary>
 public class SpawnObjectsLevel6 : MonoBehaviour
 {
@@ -82,14 +83,14 @@ public class SpawnObjectsLevel6 : MonoBehaviour
             else if (globalTime > InfoData.timeZones["F3"] && globalTime < InfoData.timeZones["F4"])
             {
 
-                // Entering F3 sets checks[2], so F4, which tests the same flag, never loads its
-                // own intervals and keeps counting on the F3 values. F4 does still pass the F4
-                // frequencies when a counter resets.
                 if (checks[2] == false)
                 {
                     counterMob1 = InfoData.levelData6["F3"][0];
                     counterMob2 = InfoData.levelData6["F3"][1];
                     checks[2] = !checks[2];
+                    // Clearing checks[0] here lets the F4 block below load its own intervals once.
+                    // F1 cannot run again, because the level clock only grows.
+                    checks[0] = false;
                 }
                 counterMob1 = CounterSpawner(counterMob1, InfoData.levelData6["F3"][0], mobLevel1);
                 counterMob2 = CounterSpawner(counterMob2, InfoData.levelData6["F3"][1], mobLevel2);
@@ -104,15 +105,15 @@ public class SpawnObjectsLevel6 : MonoBehaviour
             }
 
             // This is a separate if, not an else, so it runs after the chain above. Past F4 only
-            // this block matches.
+            // this block matches, and its entry flag is checks[0].
             if (globalTime > InfoData.timeZones["F4"])
             {
 
-                if (checks[2] == false)
+                if (checks[0] == false)
                 {
                     counterMob1 = InfoData.levelData6["F4"][0];
                     counterMob2 = InfoData.levelData6["F4"][1];
-                    checks[2] = !checks[2];
+                    checks[0] = !checks[0];
                 }
                 counterMob1 = CounterSpawner(counterMob1, InfoData.levelData6["F4"][0], mobLevel1);
                 counterMob2 = CounterSpawner(counterMob2, InfoData.levelData6["F4"][1], mobLevel2);

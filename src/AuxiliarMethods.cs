@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AuxiliarMethods {
+
+	public static void Teleport(Transform who, Transform destination)
+	{
+		who.position = destination.position;
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class FinishLevel : MonoBehaviour {
+
+	public List<GameObject> mainCharacters = new List<GameObject>();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Quit : MonoBehaviour {
+
+	// True while the stage has ended. The spawners stand still meanwhile.
+	public static bool endStage = false;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class UnitClassifications : MonoBehaviour {
+
+	public enum UnitType
+	{
+		Platform,
+		Obstacles,
+		Environment,
+		PowerUps,
+		Enemies
+	}
+
+	public UnitType type;
+}

@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		internal static int frameCount;
 
-		// One frame: Time advances; Awake and Start where due, then FixedUpdate and Update on the
+		// One frame: Time advances; Start where due, then FixedUpdate and Update on the
 		// enabled behaviours of active objects; bodies move; coroutines resume; destroys take effect.
 		public static void Frame(float deltaTime)
 		{

@@ -40,6 +40,7 @@ public class ImbaLinePowerUp : MonoBehaviour {
 	
 	public void KillObject()
 	{
+		MainCharacterSingleton.powerupsCollected++;
 		// Hiding the renderer and collider first stops further hits during the 0.5 s the pickup
 		// animation plays before destruction.
 		renderer.enabled = collider2D.enabled = false;

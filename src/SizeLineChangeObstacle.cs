@@ -20,7 +20,6 @@ public class SizeLineChangeObstacle : MonoBehaviour {
 		rigidbody2D.AddForce(-Vector2.right * speed);
 		line = GameObject.Find("Line");
 		lineManager = GameObject.Find("LineManager").GetComponent<LineManager>();
-		rigidbody2D.AddForce(-Vector2.right * speed);
 	}
 	
 	void OnCollisionEnter2D(Collision2D coll)

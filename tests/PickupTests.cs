@@ -35,7 +35,7 @@ public class PickupTests : GameTest
 			Run(0.2f);
 			Assert.False(pickup, path);
 		}
-		Assert.Equal(4, MainCharacterSingleton.powerupsCollected);
+		Assert.Equal(5, MainCharacterSingleton.powerupsCollected);
 	}
 
 	[Fact]

@@ -43,7 +43,7 @@ public class Invincibility : MonoBehaviour {
 		var animator = animationObject.GetComponent<tk2dSpriteAnimator>();
 		animator.Play();
 		animationObject.SetActive(true);
-		StartCoroutine(AutoDestruct(0.5f));
+		StartCoroutine(AutoDestruct(autodestruct));
 	}
 	
 

@@ -41,7 +41,7 @@ public class LineNumberPowerUp : MonoBehaviour {
 		var animator = animationObject.GetComponent<tk2dSpriteAnimator>();
 		animator.Play();
 		animationObject.SetActive(true);
-		StartCoroutine(AutoDestruct(0.5f));
+		StartCoroutine(AutoDestruct(autodestruct));
 	}
 	
 	

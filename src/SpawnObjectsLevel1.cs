@@ -130,7 +130,7 @@ public class SpawnObjectsLevel1 : MonoBehaviour
 
     public void SpawnBoss()
     {
-        GameObject thisBoss = Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0));
         // Flipping the flag, not setting it to true, relies on SpawnBoss running only while the
         // flag is false.
         spawnedBoss = !spawnedBoss;
@@ -139,8 +139,7 @@ public class SpawnObjectsLevel1 : MonoBehaviour
 
     public static void SpawnMob(GameObject entity)
     {
-        GameObject thisEntity;
         // Spawns at the right edge with a random height between -20 and 0.
-        thisEntity = Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
     }
 }

@@ -122,7 +122,7 @@ public class SpawnObjectsLevel2 : MonoBehaviour
 
     public void SpawnBoss()
     {
-        GameObject thisBoss = Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0));
         // Flipping the flag works because this is only called while the flag is false.
         spawnedBoss = !spawnedBoss;
         ResetPosition.boss = true;
@@ -130,8 +130,7 @@ public class SpawnObjectsLevel2 : MonoBehaviour
 
     public static void SpawnMob(GameObject entity)
     {
-        GameObject thisEntity;
         // The height is random between -20 and 0, and x = 20 puts the enemy at the right edge.
-        thisEntity = Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
     }
 }

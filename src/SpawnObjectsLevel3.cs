@@ -125,7 +125,7 @@ public class SpawnObjectsLevel3 : MonoBehaviour
 
     public void SpawnBoss()
     {
-        GameObject thisBoss = Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0));
         // Flipping the flag relies on the caller checking that it is false, so the boss spawns
         // once.
         spawnedBoss = !spawnedBoss;
@@ -134,8 +134,7 @@ public class SpawnObjectsLevel3 : MonoBehaviour
 
     public static void SpawnMob(GameObject entity)
     {
-        GameObject thisEntity;
         // The enemy appears at x = 20 with a random height from -20 to 0.
-        thisEntity = Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
     }
 }

@@ -120,7 +120,7 @@ public class SpawnObjectsLevel4 : MonoBehaviour
 
     public void SpawnBoss()
     {
-        GameObject thisBoss = Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0));
         // The flag is flipped rather than set, which relies on this being called only while it is
         // false.
         spawnedBoss = !spawnedBoss;
@@ -129,8 +129,7 @@ public class SpawnObjectsLevel4 : MonoBehaviour
 
     public static void SpawnMob(GameObject entity)
     {
-        GameObject thisEntity;
         // The height is random between -20 and 0, at the right edge.
-        thisEntity = Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
     }
 }

@@ -121,7 +121,7 @@ public class SpawnObjectsLevel5 : MonoBehaviour
 
     public void SpawnBoss()
     {
-        GameObject thisBoss = Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0));
         // Flipping works only because the caller checks that the flag is false first.
         spawnedBoss = !spawnedBoss;
         ResetPosition.boss = true;
@@ -129,8 +129,7 @@ public class SpawnObjectsLevel5 : MonoBehaviour
 
     public static void SpawnMob(GameObject entity)
     {
-        GameObject thisEntity;
         // Spawns at x = 20 with a random height from -20 to 0.
-        thisEntity = Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
     }
 }

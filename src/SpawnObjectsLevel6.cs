@@ -147,7 +147,7 @@ public class SpawnObjectsLevel6 : MonoBehaviour
 
     public void SpawnBoss()
     {
-        GameObject thisBoss = Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(boss, new Vector3(20, -10, 0), new Quaternion(0, 0, 0, 0));
         // Flipping the flag relies on both callers checking that it is false first.
         spawnedBoss = !spawnedBoss;
         ResetPosition.boss = true;
@@ -155,8 +155,7 @@ public class SpawnObjectsLevel6 : MonoBehaviour
 
     public static void SpawnMob(GameObject entity)
     {
-        GameObject thisEntity;
         // The enemy appears at the right edge, x = 20, with a random height between -20 and 0.
-        thisEntity = Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+        Instantiate(entity, new Vector3(20, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
     }
 }

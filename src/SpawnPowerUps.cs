@@ -77,7 +77,7 @@ public class SpawnPowerUps : MonoBehaviour {
 	public static void SpawnPowerUp(GameObject entity)
 	{
 		// Spawns at x = 10 with a random height between -20 and 0.
-		var entityReference = Instantiate(entity, new Vector3(10, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+		Instantiate(entity, new Vector3(10, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
 	}
 
 	float CounterSpawner (float counter, float spawnTime, GameObject spawnWho)

@@ -79,7 +79,7 @@ public class SpawnPowerUps2 : MonoBehaviour {
 	public static void SpawnPowerUp(GameObject entity)
 	{
 		// Drops at the right edge, x = 10, at a random height from -20 to 0.
-		var entityReference = Instantiate(entity, new Vector3(10, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+		Instantiate(entity, new Vector3(10, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
 	}
 
 	float CounterSpawner (float counter, float spawnTime, GameObject spawnWho)

@@ -88,7 +88,7 @@ public class SpawnPowerUps4 : MonoBehaviour {
 	public static void SpawnPowerUp(GameObject entity)
 	{
 		// Appears at x = 10, the right edge, at a random height between -20 and 0.
-		var entityReference = Instantiate(entity, new Vector3(10, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+		Instantiate(entity, new Vector3(10, Random.Range(0, ymin), 0), new Quaternion(0, 0, 0, 0));
 	}
 	
 	float CounterSpawner (float counter, float spawnTime, GameObject spawnWho)

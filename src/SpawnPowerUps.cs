@@ -86,7 +86,7 @@ public class SpawnPowerUps : MonoBehaviour {
 		// spawnTime 5, a drop comes about every 5 seconds; with 0 or less, one comes every frame.
 		if (counter > 0) 
 		{
-			return counter -= Time.deltaTime;
+			return counter - Time.deltaTime;
 		} 
 		else 
 		{

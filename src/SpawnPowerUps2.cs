@@ -89,7 +89,7 @@ public class SpawnPowerUps2 : MonoBehaviour {
 		// frame.
 		if (counter > 0) 
 		{
-			return counter -= Time.deltaTime;
+			return counter - Time.deltaTime;
 		} 
 		else 
 		{

@@ -96,7 +96,7 @@ public class SpawnPowerUps3 : MonoBehaviour {
 		// zero or less spawns on every frame.
 		if (counter > 0) 
 		{
-			return counter -= Time.deltaTime;
+			return counter - Time.deltaTime;
 		} 
 		else 
 		{

@@ -97,7 +97,7 @@ public class SpawnPowerUps4 : MonoBehaviour {
 		// at spawnTime.
 		if (counter > 0) 
 		{
-			return counter -= Time.deltaTime;
+			return counter - Time.deltaTime;
 		} 
 		else 
 		{

@@ -98,7 +98,7 @@ public class SpawnPowerUps5 : MonoBehaviour {
 		// at spawnTime.
 		if (counter > 0) 
 		{
-			return counter -= Time.deltaTime;
+			return counter - Time.deltaTime;
 		} 
 		else 
 		{

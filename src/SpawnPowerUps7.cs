@@ -98,7 +98,7 @@ public class SpawnPowerUps7 : MonoBehaviour {
 		// at spawnTime.
 		if (counter > 0) 
 		{
-			return counter -= Time.deltaTime;
+			return counter - Time.deltaTime;
 		} 
 		else 
 		{

@@ -8,8 +8,8 @@ public class SoundFXManager : MonoBehaviour {
 	public AudioClip hit2,hit3,spawn,win,lose,click,armageddon;
 	public AudioClip bossSpawn,bossHit;
 
-	AudioSource effectsSource1;
-	AudioSource effectsSource2;
+	AudioSource drawLineFXSource;
+	AudioSource soundFXSource;
 
 	/// <summary>
 	/// All clips share one AudioSource, so starting one cuts off whichever is playing.
@@ -83,8 +83,8 @@ public class SoundFXManager : MonoBehaviour {
 	void Start() {
 		
 		// Requires a SoundManager object with DrawLineFX and SoundFX children.
-		effectsSource1 = GameObject.Find("SoundManager").transform.FindChild("DrawLineFX").GetComponent<AudioSource>();
-		effectsSource2 = GameObject.Find("SoundManager").transform.FindChild("SoundFX").GetComponent<AudioSource>();
+		drawLineFXSource = GameObject.Find("SoundManager").transform.FindChild("DrawLineFX").GetComponent<AudioSource>();
+		soundFXSource = GameObject.Find("SoundManager").transform.FindChild("SoundFX").GetComponent<AudioSource>();
 	}
 
 	/// <summary>
@@ -92,8 +92,7 @@ public class SoundFXManager : MonoBehaviour {
 	/// </summary>
 	void Update() {
 		audio.enabled = fxSounds;
-		bool aux = fxSounds;
-		effectsSource2.enabled = aux;
-		effectsSource1.enabled = aux;
+		soundFXSource.enabled = fxSounds;
+		drawLineFXSource.enabled = fxSounds;
 	}
 }

@@ -5,21 +5,17 @@ public class PointA : MonoBehaviour
     public bool isDestination = false;
 
     public Transform destination;
-    public PointA()
-    {
-
-    }
 
     void Start()
     {
-        destination = (this.transform.parent.FindChild("PointB"));
+        destination = transform.parent.FindChild("PointB");
     }
 
     void OnTriggerEnter2D(Collider2D coll)
     {
         if (isDestination == false)
         {
-            if ((coll.gameObject.tag == "Player"))
+            if (coll.gameObject.tag == "Player")
             {
                 // Marking the target before moving keeps its own trigger from teleporting the
                 // player straight back on arrival.
